@@ -25,8 +25,8 @@ public class LEFTBUTT : MonoBehaviour
     }
 
     /// <summary>
-    /// Each press steps the lane flags one lane to the right: Middle to Right1, Right1 to Right2,
-    /// Left2 to Left1, Left1 to Middle. It also nudges the object left by speed * deltaTime.
+    /// Each press steps the lane flags one lane to the left: Middle to Left1, Left1 to Left2,
+    /// Right2 to Right1, Right1 to Middle. It also nudges the object left by speed * deltaTime.
     /// </summary>
     public void L()
     {
@@ -35,26 +35,26 @@ public class LEFTBUTT : MonoBehaviour
         if (IsMiddle)
         {
             IsMiddle = false;
-            IsRight1 = true;
-        }
-        else if (IsRight1)
-        {
-            IsRight1 = false;
-            IsRight2 = true;
-        }
-        if (IsRight2)
-        {
-            IsRight2 = true;
-        }
-
-        if (IsLeft2)
-        {
             IsLeft1 = true;
-            IsLeft2 = false;
         }
         else if (IsLeft1)
         {
             IsLeft1 = false;
+            IsLeft2 = true;
+        }
+        if (IsLeft2)
+        {
+            IsLeft2 = true;
+        }
+
+        if (IsRight2)
+        {
+            IsRight1 = true;
+            IsRight2 = false;
+        }
+        else if (IsRight1)
+        {
+            IsRight1 = false;
             IsMiddle = true;
         }
 

@@ -44,7 +44,7 @@ public class Player : MonoBehaviour
         MyRb.velocity = Vector2.up * MovSpeed;
         Vector3 currentMaXSpeed = this.transform.position;
         // Example with milestone 100, multiplier 1.1 and speed 10: boosts at y > 100 (speed 11),
-        // then y > 210 (12.1), then y > 331. The gaps grow with the speed.
+        // then y > 200 (12.1), then y > 310 (13.31). The gaps grow by the multiplier.
         if (currentMaXSpeed.y > SpeedMileCount)
         {
             SpeedMileCount = SpeedMileCount + SpeedIncreaseMileStons;

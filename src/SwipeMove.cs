@@ -64,12 +64,12 @@ public class SwipeMove : MonoBehaviour
         }
 
 
-        // Start and end positions persist between frames, so this test is re-evaluated every
-        // frame, not once per swipe.
-        if(endTouchPosition.x < startTouchPosition.x)
+        // A swipe steps one lane, on the frame its touch ends: a swipe to the right steps toward
+        // Right.
+        bool swipeEnded = Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended;
+        if(swipeEnded && endTouchPosition.x > startTouchPosition.x)
         {
 
-            // A swipe to the left steps toward Right, the opposite way to the swipe.
             if (IsMiddle)
             {
                 IsMiddle = false;
@@ -98,8 +98,8 @@ public class SwipeMove : MonoBehaviour
 
         }
 
-        // A swipe to the right steps toward Left.
-        if (endTouchPosition.x > startTouchPosition.x)
+        // A swipe to the left steps toward Left.
+        if (swipeEnded && endTouchPosition.x < startTouchPosition.x)
         {
             if (IsMiddle)
             {

@@ -13,6 +13,7 @@ public class TimeBestC : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        StartTimeNew = Time.time;
         if (PlayerPrefs.HasKey(""))
         {
             BestTimeCounterNew = PlayerPrefs.GetFloat("");
@@ -23,7 +24,7 @@ public class TimeBestC : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Time is counted from StartTimeNew, which must be set to the run's start.
+        // Time is counted from StartTimeNew, the run's start.
         float t = Time.time - StartTimeNew;
 
         // Example: t = 125.4 shows "2:5.40"; seconds are not zero-padded.

@@ -248,4 +248,36 @@ public class GameTests : IDisposable
         Assert.False(Find("Player").activeSelf);
         Assert.True(Find("DeathMenu").activeSelf && Find("DeathSound").activeSelf);
     }
+
+    [Fact]
+    public void SwipeStepsOneLaneTowardItsSide()
+    {
+        Game.Open("NewMod!");
+        Run("swipe 500 300", "frames 10");
+        Assert.Equal(-1, At("SwipePlayer").x);
+        Run("swipe 300 700", "frames 10");
+        Assert.Equal(0, At("SwipePlayer").x);
+    }
+
+    [Fact]
+    public void LeftButtonStepsItsLaneFlagsLeft()
+    {
+        Game.Open("NewMod!");
+        var button = Script<LEFTBUTT>("Button");
+        Run("click Button L");
+        Assert.True(button.IsLeft1 && !button.IsMiddle && !button.IsRight1);
+        Run("click Button L", "click Button L");
+        Assert.True(button.IsLeft2 && !button.IsLeft1);
+    }
+
+    [Fact]
+    public void NewModeTimerStartsAgainAfterRestartAndReadsBackTheBest()
+    {
+        Game.Open("NewMod!");
+        Run("frames 120", "click DeathMenu RestartTheGame", "frames 1", "frames 1");
+        var timer = Script<TimeBestC>("Timer");
+        Assert.Equal("0:0.00", timer.TimerTextNew.text);
+        Assert.Equal(PlayerPrefs.GetFloat(""), timer.BestTimeCounterNew);
+        Assert.InRange(timer.BestTimeCounterNew, 1.95f, 2);
+    }
 }
