@@ -129,7 +129,7 @@ public static class Game
     static GameObject Make(string name, float x = 0, float y = 0, bool active = true, string tag = "Untagged")
     {
         var made = new GameObject(name) { tag = tag };
-        made.transform.position = new Vector3(x, y, tag == "MainCamera" ? -10 : 0);
+        made.transform.position = new Vector3(x, y, 0);
         made.SetActive(active);
         return made;
     }
@@ -155,6 +155,7 @@ public static class Game
     {
         marker = Make("CamReach", 0, 4);
         var camera = Make("MainCamera", tag: "MainCamera");
+        camera.transform.position = new Vector3(0, 0, -10);
         camera.AddComponent<Camera>();
         return camera;
     }
