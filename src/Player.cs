@@ -16,7 +16,7 @@ public class Player : MonoBehaviour
     public GameObject menuUp;
     public GameObject SoundOfDeath;
     public GameObject DeathSplash;
-    TrailRenderer TRaiLLL;
+    TrailRenderer trail;
     public float PlayerTrail;
     Rigidbody2D ball;
     public float BallSpeed;
@@ -27,9 +27,9 @@ public class Player : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        TRaiLLL = GetComponent<TrailRenderer>();
+        trail = GetComponent<TrailRenderer>();
         // Resets PlayerTrail to 0.05 at start, overriding any inspector value.
-        TRaiLLL.time = PlayerTrail = 0.05f;
+        trail.time = PlayerTrail = 0.05f;
         MyRb = GetComponent<Rigidbody2D>();
         // The first speed-up happens once y passes SpeedIncreaseMileStons.
         SpeedMileCount = SpeedIncreaseMileStons;
@@ -52,7 +52,7 @@ public class Player : MonoBehaviour
             MovSpeed = MovSpeed * SpeedMultiplier;
         }
         // Applied every frame so Points pickups lengthen the trail at once.
-        TRaiLLL.time = PlayerTrail;
+        trail.time = PlayerTrail;
         // Needs a camera tagged MainCamera.
         Vector3 ballPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         transform.position = Vector3.SmoothDamp(transform.position, new Vector3(ballPos.x, transform.

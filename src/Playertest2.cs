@@ -16,7 +16,7 @@ public class Playertest2 : MonoBehaviour
     public GameObject menuUp;
     public GameObject SoundOfDeath;
     public GameObject DeathSplash;
-    TrailRenderer TRaiLLL;
+    TrailRenderer trail;
     public float PlayerTrail;
     public Slider MOVS;
     Rigidbody2D ball;
@@ -28,8 +28,8 @@ public class Playertest2 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        TRaiLLL = GetComponent<TrailRenderer>();
-        TRaiLLL.time = PlayerTrail = 0.05f;
+        trail = GetComponent<TrailRenderer>();
+        trail.time = PlayerTrail = 0.05f;
         // Sets the energy slider to 0.5 at start.
         MOVS.value = 0.5f;
         MyRb = GetComponent<Rigidbody2D>();
@@ -52,7 +52,7 @@ public class Playertest2 : MonoBehaviour
             SpeedIncreaseMileStons = SpeedIncreaseMileStons * SpeedMultiplier;
             MovSpeed = MovSpeed * SpeedMultiplier;
         }
-        TRaiLLL.time = PlayerTrail;
+        trail.time = PlayerTrail;
         Vector3 ballPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         // Eases x toward the mouse; y still comes from the rigidbody.
         transform.position = Vector3.SmoothDamp(transform.position, new Vector3(ballPos.x, transform.
