@@ -42,10 +42,9 @@ public class Player : MonoBehaviour
     void Update()
     {
         MyRb.velocity = Vector2.up * MovSpeed;
-        Vector3 currentMaXSpeed = this.transform.position;
         // Example with milestone 100, multiplier 1.1 and speed 10: boosts at y > 100 (speed 11),
         // then y > 200 (12.1), then y > 310 (13.31). The gaps grow by the multiplier.
-        if (currentMaXSpeed.y > SpeedMileCount)
+        if (transform.position.y > SpeedMileCount)
         {
             SpeedMileCount = SpeedMileCount + SpeedIncreaseMileStons;
             SpeedIncreaseMileStons = SpeedIncreaseMileStons * SpeedMultiplier;

@@ -34,9 +34,8 @@ public class PlayerNewMod : MonoBehaviour
         // The climb uses the rigidbody velocity; the lane snap below overwrites x directly on the
         // transform.
         MyRb.velocity = Vector2.up * MovSpeed;
-        Vector3 currentMaXSpeed = this.transform.position;
         // Same milestone rule as Player: each boost multiplies both the speed and the next gap.
-        if (currentMaXSpeed.y > SpeedMileCount)
+        if (transform.position.y > SpeedMileCount)
         {
             SpeedMileCount = SpeedMileCount + SpeedIncreaseMileStons;
             SpeedIncreaseMileStons = SpeedIncreaseMileStons * SpeedMultiplier;

@@ -44,9 +44,8 @@ public class Playertest2 : MonoBehaviour
     void Update()
     {
         MyRb.velocity = Vector2.up * MovSpeed;
-        Vector3 currentMaXSpeed = this.transform.position;
         // Each boost multiplies both the speed and the next milestone gap by SpeedMultiplier.
-        if (currentMaXSpeed.y > SpeedMileCount)
+        if (transform.position.y > SpeedMileCount)
         {
             SpeedMileCount = SpeedMileCount + SpeedIncreaseMileStons;
             SpeedIncreaseMileStons = SpeedIncreaseMileStons * SpeedMultiplier;

@@ -15,9 +15,8 @@ public class Spawnmap : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 changeMapPos = this.transform.position;
         // The marker moves ahead on every spawn, so each crossing spawns once.
-        if(changeMapPos.y > camReach.transform.position.y)
+        if(transform.position.y > camReach.transform.position.y)
         {
             Spawn();
 
@@ -30,6 +29,6 @@ public class Spawnmap : MonoBehaviour
         int MapNum = UnityEngine.Random.Range(0, TheMap.Length);
         // The next spawn triggers after DistanceBetween more units of climb.
         camReach.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + DistanceBetween, this.transform.position.z);
-        GameObject newMap = Instantiate( TheMap[MapNum], SpawnPooint.transform.position, Quaternion.identity);
+        Instantiate(TheMap[MapNum], SpawnPooint.transform.position, Quaternion.identity);
     }
 }

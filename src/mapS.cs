@@ -14,10 +14,9 @@ public class mapS : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 changMapPos = this.transform.position;
         // Once passed, the marker moves Distance above this object, so one crossing spawns one
         // section.
-        if (changMapPos.y > camReach.transform.position.y)
+        if (transform.position.y > camReach.transform.position.y)
         {
             Spawn();
 
@@ -32,6 +31,6 @@ public class mapS : MonoBehaviour
         camReach.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + Distance, this.transform.position.z);
         // The section spawns at PosSpawn, not at the marker, so PosSpawn has to move ahead by
         // other means.
-        GameObject newPos = Instantiate(MapS[MapsNum], PosSpawn.transform.position, Quaternion.identity);
+        Instantiate(MapS[MapsNum], PosSpawn.transform.position, Quaternion.identity);
     }
 }
